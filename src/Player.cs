@@ -32,7 +32,7 @@ public class Player : MonoBehaviour {
     public void vibrate () {
 		string audioStatus = PlayerPrefs.GetString ("AudioStatus", "ON");
 		if (audioStatus == "ON") {
-
+			tapVibrator.Vibrate ();
 		}
 	}
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyCircle : MonoBehaviour {
+
+	public bool canBeShot;
+}

@@ -1,0 +1,1 @@
+public enum PowerUpType { doubleBullet, threeBullet, bomb, wipeOut }
