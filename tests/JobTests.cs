@@ -50,7 +50,9 @@ public class JobTests : SceneTest {
 			Assert.Equal (expected, text ("BoostCounter"));
 			run ("wait 1");
 		}
-		run ("send Player selectMussle 3", "wait 6.5");
+		run ("send Player selectMussle 3", "wait 0.5");
+		Assert.Equal ("7", text ("BoostCounter"));
+		run ("wait 6");
 		Assert.True (shown ("TripleMuzzle"));
 		run ("wait 1");
 		Assert.Equal ("10000", states ("SingleMuzzle", "DoubleMuzzle", "TripleMuzzle", "BoostEffect", "BoostCounter"));
