@@ -18,8 +18,8 @@ namespace UnityEngine {
 		internal static readonly List<Scheduled> scheduled = new List<Scheduled> ();
 		static double now;
 
-		internal static void schedule (MonoBehaviour owner, string method, IEnumerator routine, float delay, float repeat) {
-			scheduled.Add (new Scheduled { owner = owner, method = method, routine = routine, due = now + delay, repeat = repeat });
+		internal static void schedule (MonoBehaviour owner, string method, float delay, float repeat) {
+			scheduled.Add (new Scheduled { owner = owner, method = method, due = now + delay, repeat = repeat });
 		}
 
 		internal static void resume (Scheduled routine) {

@@ -120,9 +120,9 @@ namespace UnityEngine {
 			message ("OnEnable");
 		}
 
-		public void Invoke (string method, float time) => Host.schedule (this, method, null, time, 0);
+		public void Invoke (string method, float time) => Host.schedule (this, method, time, 0);
 
-		public void InvokeRepeating (string method, float time, float repeatRate) => Host.schedule (this, method, null, time, repeatRate);
+		public void InvokeRepeating (string method, float time, float repeatRate) => Host.schedule (this, method, time, repeatRate);
 
 		public bool IsInvoking (string method) => Host.scheduled.Exists (s => s.owner == this && s.method == method);
 
