@@ -1,5 +1,3 @@
-using GoogleMobileAds.Api;
-
 namespace GoogleMobileAds.Api {
 	/// <summary>
 	/// Event args carrying only a failure Message string.
