@@ -155,15 +155,15 @@ public class Player : MonoBehaviour {
 		}
 
 		if (Input.GetMouseButtonDown (0)) {
-			Vector3 mousePos1 = Input.mousePosition;
+			Vector3 mousePos = Input.mousePosition;
 			// Depth given to ScreenToWorldPoint; only x of the result is used.
-			mousePos1.z = 10f;
-			mousePreviousPos = Camera.main.ScreenToWorldPoint (mousePos1);
+			mousePos.z = 10f;
+			mousePreviousPos = Camera.main.ScreenToWorldPoint (mousePos);
 		} else if (Input.GetMouseButton (0)) {
 
-			Vector3 mousePos1 = Input.mousePosition;
-			mousePos1.z = 10f;
-			mouseCurrentPos = Camera.main.ScreenToWorldPoint (mousePos1);
+			Vector3 mousePos = Input.mousePosition;
+			mousePos.z = 10f;
+			mouseCurrentPos = Camera.main.ScreenToWorldPoint (mousePos);
 
 			// distance * direction equals previous minus current x, so the move follows the
 			// finger. Example: finger 1.0 to 1.2, rotationSpeed 50, frame 0.016 s gives 0.16 units
