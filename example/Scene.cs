@@ -7,7 +7,7 @@ using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// The start: builds the game's scene with the real scripts, then plays the host's part from standard
+/// The example: builds the game's scene with the real scripts, then plays the host's part from standard
 /// input, one event a line (README.md lists the verbs).
 /// </summary>
 public class Scene {

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop, input, clock and screen (UnityEngine): what the host
-// does each frame, and the calls the start (example/) makes to press, drag, release and touch.
+// does each frame, and the calls that example/ makes to press, drag, release and touch.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

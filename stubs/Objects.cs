@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): objects, components and scripts, with the members that
-// the game's scripts call and what the start needs to build a scene. It is not the engine.
+// the game's scripts call and what the example needs to build a scene. It is not the engine.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A test a job of ../shared/PROJECT.md, through the start, with the rules that the job rests on.
+/// A test a feature of the game, through the example's scene, with the rules that it rests on.
 /// </summary>
-public class JobTests : SceneTest {
+public class GameTests : SceneTest {
 
 	[Fact]
 	public void TapStartsTheGameOnceAndShowsTheInGamePanel () {
